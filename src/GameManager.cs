@@ -33,6 +33,7 @@ public class GameManager : MonoBehaviour
         Screen.autorotateToPortrait = false;
         Screen.autorotateToPortraitUpsideDown = false;
         corse = 0.0f;
+        gamenotBegin = false;
         //获取当前场景对象
         if (current != null)
             Destroy(gameObject);
