@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +20,7 @@ static class Play
         Born.blicksList.Clear();
         Host.SceneBuilder = GameScene.Build;
         Host.Load(0);
-        Frames(1);
+        Frames(12);
     }
 
     public static void Frames(int n, float dt = 1 / 60f)
@@ -29,4 +30,24 @@ static class Play
     }
 
     public static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    /// <summary>The blocks that have started, with their state set as the test needs.</summary>
+    public static Block[] Blocks(bool safe, int blood = 0)
+    {
+        var blocks = Born.blicksList.Where(o => o != null && o.layer != 0).Select(o => o.GetComponent<Block>()).ToArray();
+        foreach (var b in blocks)
+            (b.isSafe, b.blood) = (safe, blood);
+        return blocks;
+    }
+
+    /// <summary>A mouse press, a drag of held frames, and a release.</summary>
+    public static void Drag(float dx, float dy, int held)
+    {
+        Host.Press(100, 100);
+        Frames(1);
+        Host.Move(100 + dx, 100 + dy);
+        Frames(held);
+        Host.Release();
+        Frames(1);
+    }
 }
