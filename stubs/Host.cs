@@ -126,7 +126,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Live() => behaviours.Where(Alive).ToList();
-        static bool Alive(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeSelf;
+        internal static bool Alive(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeSelf;
 
         internal static Component Add(GameObject go, Component c, bool wake)
         {

@@ -62,7 +62,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            foreach (var b in components.OfType<MonoBehaviour>().ToList())
+            foreach (var b in components.OfType<MonoBehaviour>().Where(Host.Alive).ToList())
                 Host.Call(b, methodName);
         }
     }
