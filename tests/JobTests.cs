@@ -85,10 +85,13 @@ public class JobTests
         Play.Start();
         Play.Frames(12);
         Assert.InRange(Born.blicksList.Count, 11, 14);
-        foreach (var velocity in Born.blicksList.Select(o => o.GetComponent<Rigidbody2D>().velocity))
+        foreach (var block in Born.blicksList.Select(o => o.GetComponent<Block>()))
         {
+            var velocity = block.GetComponent<Rigidbody2D>().velocity;
             Assert.InRange(Math.Abs(velocity.x), 3, 4);
             Assert.InRange(Math.Abs(velocity.y), 3, 4);
+            Assert.InRange(block.transform.localScale.x, 3, 7);
+            Assert.InRange(block.blood, 0, 2);
         }
         Play.Frames(19, 1);
         Assert.Null(GameObject.FindGameObjectWithTag("Award"));
