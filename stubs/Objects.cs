@@ -94,13 +94,12 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Transform parent { get; private set; }
-        // No transform hierarchy maths: local and world coordinates are the same.
+        // No transform hierarchy: local and world coordinates are the same.
         public Vector3 localPosition { get => position; set => position = value; }
         public Vector3 eulerAngles { set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { set => rotation = Quaternion.Euler(value); }
 
-        public void SetParent(Transform p) => parent = p;
+        public void SetParent(Transform p) { }
         public void Rotate(Vector3 eulers, Space relativeTo) => rotation = relativeTo == Space.Self ? rotation * Quaternion.Euler(eulers) : Quaternion.Euler(eulers) * rotation;
         public void Translate(Vector3 translation, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? rotation * translation : translation;
 
