@@ -90,8 +90,7 @@ public class Award : MonoBehaviour
             default:
                 for (int i = 0; i < Born.blicksList.Count; i++)
                 {
-                    // Destroyed blocks can stay in the list, since a harmful block is destroyed
-                    // without being removed, and Unity's null check is true for them.
+                    // Skips a destroyed block, for which Unity's null check is true.
                     if(Born.blicksList[i] != null)
                     {
                         if(type == 1)

@@ -82,9 +82,9 @@ public class Block : MonoBehaviour
 
     void  PlayerTouch(){
         Camera cam = GameObject.Find("Main Camera").GetComponent<Camera>();
-        // Both tweens start at once on the same camera color.
+        // The fade back to black starts once the red flash has run.
         cam.DOColor(Color.red,0.1f);
-        cam.DOColor(Color.black,3);
+        cam.DOColor(Color.black,3).SetDelay(0.1f);
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
@@ -122,7 +122,7 @@ public class Block : MonoBehaviour
                
                 SetScale(Instantiate(notSafeExp, transform.position, Quaternion.identity));
 
-                
+                Born.blicksList.Remove(gameObject);
                 Destroy(gameObject);
             }
             else if (blood > 0)

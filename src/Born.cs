@@ -7,7 +7,7 @@ using UnityEngine;
 public class Born : MonoBehaviour
 {
     /// <summary>
-    /// Static and shared across scenes; entries are removed only in Block.Die.
+    /// Static; each scene's Born clears it at Start, and Block removes the blocks it destroys.
     /// </summary>
     public static List<GameObject> blicksList = new List<GameObject>();
     public GameObject[] block;
@@ -23,6 +23,7 @@ public class Born : MonoBehaviour
         setBornTime = 8;
         awardTime = 20;
         setawardTime = 0;
+        blicksList.Clear();
 
         BuildBlock();
 

@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour
        
         // Requires an object named "Canvas" with a UIAnim in the scene; SetSave and ReadSave read
         // its hero1 array through current.
-        UIgo = GameObject.Find("Canvas").GetComponent<UIAnim>();
+        current.UIgo = GameObject.Find("Canvas").GetComponent<UIAnim>();
     }
 
     //加载时，获取存货，写入最大值

@@ -15,8 +15,8 @@ public class Moon : MonoBehaviour
         playerRb = player.GetComponent<Rigidbody2D>();
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step, where forces belong
+    void FixedUpdate()
     {
         // The player is pulled toward this body only when each is set; this body is always pulled
         // toward the player with the same strength.

@@ -98,7 +98,7 @@ public class PlayerS : MonoBehaviour
     
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.layer == 10&&collision.gameObject.tag!="block")
+        if (collision.gameObject.layer == 10&&collision.gameObject.tag!="Block")
         {
             AudioManager.SetWallAudio();
             

@@ -1,5 +1,5 @@
 // A plain stand-in of DOTween's shortcut tweens that the game calls, written from its call sites.
-// Not DOTween's code: a tween takes its start value on its first step and moves linearly on scaled time.
+// Not DOTween's code: a tween takes its start value on its first step after its delay and moves linearly on scaled time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,7 @@ namespace DG.Tweening
         readonly float duration;
         readonly Func<Action<float>> begin;
         Action<float> set;
-        float elapsed;
+        float elapsed, delay;
 
         Tween(UnityEngine.Object target, float duration, Func<Action<float>> begin)
         {
@@ -36,6 +36,11 @@ namespace DG.Tweening
         {
             foreach (var t in all.ToList())
             {
+                if (t.target != null && t.delay > 0)
+                {
+                    t.delay -= Time.deltaTime;
+                    continue;
+                }
                 if (t.target != null)
                 {
                     t.set ??= t.begin();
@@ -45,6 +50,12 @@ namespace DG.Tweening
                 if (t.target == null || t.elapsed >= t.duration)
                     all.Remove(t);
             }
+        }
+
+        public Tween SetDelay(float delay)
+        {
+            this.delay = delay;
+            return this;
         }
     }
 

@@ -69,7 +69,8 @@ namespace UnityEngine
                     b.started = true;
                     Call(b, "Start");
                 }
-            foreach (var message in new[] { "Update", "OnGUI" })
+            // FixedUpdate once a frame: the stand-in has no physics step of its own.
+            foreach (var message in new[] { "FixedUpdate", "Update", "OnGUI" })
                 foreach (var b in Live())
                     if (b.started && Alive(b))
                         Call(b, message);

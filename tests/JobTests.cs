@@ -127,6 +127,7 @@ public class JobTests
         float expected = Move.redusPower - (30 + UI.gameTime / 10);
         Host.Contact(Player, blocks[0].gameObject);
         Assert.Equal(expected, Move.redusPower, 3);
+        Assert.DoesNotContain(blocks[0].gameObject, Born.blicksList);
         Play.Frames(1);
         Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().backgroundColor.r > 0);
         Assert.Equal(new Color(1, 0, 0, 0.5f), UI.border.color);
@@ -267,12 +268,18 @@ public class JobTests
         Assert.Equal("场景加载", UI.reminder.text);
         Play.Frames(2);
         Assert.Equal(0, GameManager.corse);
+        Assert.DoesNotContain(Born.blicksList, o => o == null);
         Play.Drag(200, 0, 10);
         Assert.True(Player.GetComponent<Rigidbody2D>().velocity.x > 0);
         Host.Contact(Player, Play.Blocks(true)[0].gameObject);
         Assert.Equal(20, GameManager.corse);
         Assert.Equal(150, JsonUtility.FromJson<Save>(File.ReadAllText(Play.Save)).bastcourse);
         Assert.Equal(SavedToggles, Play.Find<PlayerS>("player").hero.Select(t => t.interactable));
+
+        // The new scene's unlock flags are the ones saved.
+        UI.hero1[4] = true;
+        GameManager.SaveByBin();
+        Assert.True(JsonUtility.FromJson<Save>(File.ReadAllText(Play.Save)).hero[4]);
     }
 
     [Fact]

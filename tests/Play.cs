@@ -17,7 +17,6 @@ static class Play
             File.WriteAllText(Save, save);
         GameManager.gamenotBegin = false;
         GameManager.maxCorse = GameManager.money = GameManager.currentHero = 0;
-        Born.blicksList.Clear();
         Host.SceneBuilder = GameScene.Build;
         Host.Load(0);
         Frames(12);
