@@ -48,7 +48,7 @@ public class PlayerMove : MonoBehaviour
         Player.GetComponent<Rigidbody2D>().bodyType= RigidbodyType2D.Static;
         Player.layer = 10;
         GameObject go= GameObject.Find("Panel_loss");
-        go.transform.DOLocalMove(new Vector3(0,0,0),1);
+        go.transform.DOLocalMove(Vector3.zero,1);
         go.GetComponent<Image>().DOColor(new Color(0.5f,0.2f,0.7f,0.5f), 2);
         GameManager.GameOver();
     }
@@ -69,7 +69,7 @@ public class PlayerMove : MonoBehaviour
         if (CDtime > 0)
             CDtime -= Time.deltaTime;
         // Points the player along the last drag direction.
-        Player.transform.rotation = Quaternion.Euler(new Vector3(0, 0, Mathf.Atan2(diration.y, diration.x) * 180 / Mathf.PI));
+        Player.transform.rotation = Quaternion.Euler(new Vector3(0, 0, Mathf.Atan2(diration.y, diration.x) * Mathf.Rad2Deg));
         if (isPressed)
         {
             // Charge grows by 2 per frame, not per second, so charge speed follows frame rate; it
@@ -84,7 +84,7 @@ public class PlayerMove : MonoBehaviour
         {            
             redusPower += Time.deltaTime*8;
         }        ///飞行音频
-        AudioManager.SetflyAudioVolum(Vector2.Distance(new Vector2(0, 0), Player.GetComponent<Rigidbody2D>().velocity)/60);
+        AudioManager.SetflyAudioVolum(Vector2.Distance(Vector2.zero, Player.GetComponent<Rigidbody2D>().velocity)/60);
     }
     void OnGUI()
     {

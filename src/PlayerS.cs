@@ -118,8 +118,8 @@ public class PlayerS : MonoBehaviour
         {
             // Casts from the player toward the origin and removes the first Block hit on
             // groundLayer, for 10 seconds after LightEffect.
-            RaycastHit2D hit = Physics2D.Raycast(transform.position, new Vector3(0, 0, 0) - transform.position, Vector2.Distance(new Vector2(0, 0), transform.position), groundLayer);
-            Debug.DrawLine(transform.position, new Vector2(0, 0));
+            RaycastHit2D hit = Physics2D.Raycast(transform.position, -transform.position, Vector2.Distance(Vector2.zero, transform.position), groundLayer);
+            Debug.DrawLine(transform.position, Vector2.zero);
             
             if (hit)
             {

@@ -14,8 +14,9 @@ namespace UnityEngine
             this.y = y;
         }
 
+        public static Vector2 zero => new Vector2(0, 0);
         internal float magnitude => MathF.Sqrt(x * x + y * y);
-        public Vector2 normalized => magnitude > 1e-5f ? this * (1 / magnitude) : new Vector2(0, 0);
+        public Vector2 normalized => magnitude > 1e-5f ? this * (1 / magnitude) : zero;
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -115,7 +116,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = MathF.PI;
+        public const float Rad2Deg = 180 / MathF.PI;
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Sqrt(float f) => MathF.Sqrt(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
