@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -19,7 +18,7 @@ public class Award : MonoBehaviour
             dely = false;
             // The skill is tied to the sprite index, so sprites.Length limits which skill cases
             // can come up; cases 0 to 6 need 7 sprites.
-            index = UnityEngine.Random.Range(0, sprites.Length);
+            index = Random.Range(0, sprites.Length);
             GetComponent<SpriteRenderer>().sprite = sprites[index];
         }
     }
@@ -116,12 +115,10 @@ public class Award : MonoBehaviour
         }
         if (type == 3)
         {
-            List<GameObject> positionList = new List<GameObject>(); 
             for (int i = 0; i < backtime; i++)
             {
-                positionList.Add(Instantiate(gameObjectsPrifab[0], transform.position, Quaternion.identity));
                 // Each spawned object is removed after 20 seconds.
-                Destroy(positionList[i], 20);
+                Destroy(Instantiate(gameObjectsPrifab[0], transform.position, Quaternion.identity), 20);
             }
         }
     }

@@ -20,7 +20,7 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
 	{
 		ParticleSystem ps = GetComponent<ParticleSystem>();
 		
-		while (true && ps != null)
+		while (ps != null)
 		{
 			// Polled every half second, so removal can lag the last particle by up to 0.5 s.
 			yield return new WaitForSeconds(0.5f);
