@@ -15,16 +15,16 @@ public class PlayerS : MonoBehaviour
     //判断计数成就并读成就去专门进行一个角色切换
     public Toggle[] hero;
     public Sprite[] sprites;
-    int i;
+    int heroIndex;
     void Start()
     {
         defence_effect.SetActive(false);
         isbaginDT = 0;
         lightying = false;
         lighteffect.SetActive(false);
-        // Sets the starting hero sprite from the saved index; Skill uses the same i.
-        i = GameManager.currentHero;
-        GetComponent<SpriteRenderer>().sprite = sprites[i];
+        // Sets the starting hero sprite from the saved index; Skill uses the same index.
+        heroIndex = GameManager.currentHero;
+        GetComponent<SpriteRenderer>().sprite = sprites[heroIndex];
         
     }
     /// <summary>
@@ -43,21 +43,22 @@ public class PlayerS : MonoBehaviour
     }
     public void ChooseHero()
     {
-        // If no toggle is on, i equals hero.Length and the sprite lookup below goes out of range.
-        for ( i = 0; i < hero.Length; i++)
+        // If no toggle is on, heroIndex equals hero.Length and the sprite lookup below goes out of
+        // range.
+        for ( heroIndex = 0; heroIndex < hero.Length; heroIndex++)
         {
-            if (hero[i].isOn == true)
+            if (hero[heroIndex].isOn == true)
                 break;
         }
-        GetComponent<SpriteRenderer>().sprite = sprites[i];
-        GameManager.currentHero= i;
+        GetComponent<SpriteRenderer>().sprite = sprites[heroIndex];
+        GameManager.currentHero= heroIndex;
     }
     public void Skill()
     {
         AudioManager.SkillAudio();
         int skillnum = 0;
         // Maps the hero index to an Award skill number; heroes 0 and 1 use skill 0.
-        switch(i)
+        switch(heroIndex)
         {
             case 2:
                 skillnum = 2;                
