@@ -36,12 +36,9 @@ namespace DG.Tweening
         {
             foreach (var t in all.ToList())
             {
-                if (t.target != null && t.delay > 0)
-                {
+                if (t.delay > 0)
                     t.delay -= Time.deltaTime;
-                    continue;
-                }
-                if (t.target != null)
+                else if (t.target != null)
                 {
                     t.set ??= t.begin();
                     t.elapsed += Time.deltaTime;
